@@ -22,6 +22,11 @@ namespace Common.Managers
         public override void Init()
         {
             Settings settings = LantenixFiles.GetSettingsForGame(Manager.Get<ConnectionInfoManager>().gameName);
+            // A unit id set in the inspector stays; an empty one takes the config's.
+            if (string.IsNullOrEmpty(iosStaticAdUnit)) iosStaticAdUnit = settings.iosStaticAdUnit;
+            if (string.IsNullOrEmpty(iosBannerAdUnit)) iosBannerAdUnit = settings.iosBannerAdUnit;
+            if (string.IsNullOrEmpty(androidStaticAdUnit)) androidStaticAdUnit = settings.androidStaticAdUnit;
+            if (string.IsNullOrEmpty(androidBannerAdUnit)) androidBannerAdUnit = settings.androidBannerAdUnit;
         }
 
         /// <summary>

@@ -114,3 +114,78 @@ namespace Common.Waterfall
         }
     }
 }
+
+namespace Common.Waterfall
+{
+    /// <summary>
+    /// The suffix picks the placements: "interstitial" + suffix and "rewarded" + suffix.
+    /// </summary>
+    public class TapjoyAdWaterfallStep : IAdWaterfallStep
+    {
+        private string suffix;
+
+        private TapjoyManager tapjoyManager
+        {
+            get
+            {
+                return Manager.Get<TapjoyManager>();
+            }
+        }
+
+        public TapjoyAdWaterfallStep(string suffix)
+        {
+            this.suffix = suffix;
+        }
+
+        public void ShowInterstitialAd(string adTag, OnShowAdFailed onShowAdFailed)
+        {
+            if (!TryToShowPlacement("interstitial" + suffix))
+            {
+                onShowAdFailed.Invoke();
+            }
+        }
+
+        /// <summary>
+        /// Completion with true is reported as soon as the show call is made.
+        /// </summary>
+        public void ShowRewardedAd(string adTag, OnShowRewardedAdCompleted onShowRewardedAdCompleted, OnShowAdFailed onShowAdFailed)
+        {
+            if (!TryToShowPlacement("rewarded" + suffix))
+            {
+                onShowAdFailed.Invoke();
+                return;
+            }
+
+            onShowRewardedAdCompleted.Invoke(true);
+        }
+
+        /// <summary>
+        /// This step never shows a banner, so every banner request fails.
+        /// </summary>
+        public void ShowBanner(string adTag, OnShowAdFailed onShowAdFailed)
+        {
+            onShowAdFailed.Invoke();
+        }
+
+        public void HideBanner()
+        {
+
+        }
+
+        private bool TryToShowPlacement(string placementName)
+        {
+            if (tapjoyManager.IsPlacementReady(placementName))
+            {
+                tapjoyManager.ShowPlacement(placementName);
+                return true;
+            }
+
+            return false;
+        }
+
+        public override string ToString()
+        {
+            return "TapjoyAdWaterfallStep with suffix: " + this.suffix;
+        }
+    }
+}

@@ -98,8 +98,8 @@ namespace Common.Waterfall
         }
 
         /// <summary>
-        /// Success here only means the show call was made. The failure callback runs when the
-        /// placement is not ready.
+        /// Completion with true is reported as soon as the show call is made. The failure callback
+        /// runs when the placement is not ready.
         /// </summary>
         public void ShowRewardedAd(string adTag, OnShowRewardedAdCompleted onShowRewardedAdCompleted, OnShowAdFailed onShowAdFailed)
         {
@@ -108,6 +108,10 @@ namespace Common.Waterfall
             if (!wasShown)
             {
                 onShowAdFailed.Invoke();
+            }
+            else
+            {
+                onShowRewardedAdCompleted.Invoke(true);
             }
         }
 
