@@ -31,22 +31,21 @@ namespace AudienceNetwork
         public abstract void Show();
     }
 
+    /// <summary>
+    /// The banner view is the device's: a shown banner stays loaded, and Hide has nothing to undo.
+    /// </summary>
     public class FacebookBannerAd : FacebookAd
     {
-        private bool shown;
-
         public FacebookBannerAd(GameObject gameObject, string placementId) : base(placementId)
         {
         }
 
         public override void Show()
         {
-            shown = IsLoaded;
         }
 
         public void Hide()
         {
-            shown = false;
         }
     }
 
