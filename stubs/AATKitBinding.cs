@@ -30,7 +30,8 @@ public class AATKitBinding : MonoBehaviour
         Send(size == PlacementSize.MultiSize ? "OnHaveAdOnMultiSizeBanner" : "OnHaveAd", placementName);
     }
 
-    // Alignment and reloading belong to the device's ad views, which this stand-in has none of.
+    // Alignment, reloading and hiding belong to the device's ad views, which this stand-in has
+    // none of.
     public static void SetPlacementAlignment(string placementName, BannerAlignment alignment)
     {
     }
@@ -44,6 +45,10 @@ public class AATKitBinding : MonoBehaviour
     }
 
     public static void StopPlacementAutoReload(string placementName)
+    {
+    }
+
+    public static void HidePlacement(string placementName)
     {
     }
 

@@ -32,6 +32,11 @@ namespace Tests
             GameModelManager model = managers.AddComponent<GameModelManager>();
             AddApptrManager addApptr = managers.AddComponent<AddApptrManager>();
             AddApptrBannerSize bannerSize = new AddApptrBannerSize();
+            model.commonAdSettings.canShowSmartBanners = true;
+            // Before the delayed init no placement exists, so nothing is shown.
+            Assert.False(addApptr.TryToShowBanner());
+            Assert.False(bannerSize.IsBannerShown());
+            model.commonAdSettings.canShowSmartBanners = false;
             RunFramesFor(3.5);
             // Only the multi-size path asks for this placement, which was never created.
             addApptr.multiSizeId = "NotCreatedPlacement";
@@ -42,6 +47,9 @@ namespace Tests
             model.commonAdSettings.canShowSmartBanners = true;
             Assert.True(addApptr.TryToShowBanner());
             Assert.True(bannerSize.IsBannerShown());
+
+            new AddApptrFloor1StepDefinition().GetAdWaterfallStep().HideBanner();
+            Assert.False(bannerSize.IsBannerShown());
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Common.Managers
             {
                 bannerShown = AATKitBinding.ShowPlacement(bannerId);
                 AATKitBinding.StartPlacementAutoReload(bannerId);
-                this.bannerShown = true;
+                this.bannerShown = bannerShown;
             }
             else
             {
@@ -75,10 +75,13 @@ namespace Common.Managers
         }
 
         /// <summary>
-        /// Stops auto-reload on both banner placements.
+        /// Hides both banner placements and stops their auto-reload.
         /// </summary>
         public void HideBanner()
         {
+            AATKitBinding.HidePlacement(bannerId);
+            AATKitBinding.HidePlacement(multiSizeId);
+            bannerShown = false;
             AATKitBinding.StopPlacementAutoReload(bannerId);
             AATKitBinding.StopPlacementAutoReload(multiSizeId);
         }
