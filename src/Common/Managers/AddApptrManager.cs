@@ -135,7 +135,6 @@ namespace Common.Managers
 
         public void OnObtainedAdRules(string fromTheServer)
         {
-            var remoteRules = fromTheServer == "true";
             Debug.Log("AddApptr onObtainedAdRules event: " + fromTheServer);
         }
 
