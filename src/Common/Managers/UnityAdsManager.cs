@@ -18,9 +18,6 @@ namespace Common.Managers
 			Initialize();
 		}
 
-		public UnityAdsManager() {
-		}
-
 		private void Initialize() {
 			Advertisement.Initialize(gameID, false);
 		}
