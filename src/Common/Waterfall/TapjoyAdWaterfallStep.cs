@@ -113,10 +113,7 @@ namespace Common.Waterfall
             return typeof(TapjoyManager);
         }
     }
-}
 
-namespace Common.Waterfall
-{
     /// <summary>
     /// The suffix picks the placements: "interstitial" + suffix and "rewarded" + suffix.
     /// </summary>
